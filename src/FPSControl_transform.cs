@@ -1,0 +1,77 @@
+using UnityEngine;
+
+public class FPSControl_transform : MonoBehaviour
+{
+    [SerializeField] private float Sensetivity = 150f;
+    [SerializeField] private float MoveSpeed = 400f;
+
+    [SerializeField] private GameObject Player;
+    [SerializeField] private GameObject Camera;
+
+    [SerializeField] public Rigidbody Rigidbody;
+
+    [SerializeField] public bool cursorlocked = true;
+
+    private float mouseX;
+    private float mouseY;
+    private float xrot;
+    private float yrot;
+
+    private int t;
+
+    void Start()
+    {
+        Cursor.lockState = CursorLockMode.Locked;
+    }
+
+    void Update()
+    {
+        lookControl();
+        movementControl();
+    }
+
+    void lookControl()
+    {
+        if(cursorlocked == true)
+        {
+            mouseX = Input.GetAxis("Mouse X") * Sensetivity * Time.deltaTime;
+            mouseY = Input.GetAxis("Mouse Y") * Sensetivity * Time.deltaTime;
+
+            // Yaw is applied as a delta each frame, while pitch builds up in yrot so it can be
+            // clamped.
+            xrot = mouseX;
+            yrot -= mouseY;
+            // The clamp keeps the camera from tipping past straight up or straight down.
+            yrot = Mathf.Clamp(yrot, -90f, 90f);
+
+            Player.transform.Rotate(new Vector3(0f, xrot, 0f));
+            Camera.transform.localRotation = Quaternion.Euler(yrot, 0f, 0f);
+        }
+    }
+
+    void movementControl()
+    {
+        float verticalInput = Input.GetAxis("Vertical");
+        float horizontalInput = Input.GetAxis("Horizontal");
+
+        Vector3 forwardDirection = transform.forward;
+        Vector3 sideDirection = transform.right;
+
+        // Diagonal input is not normalized, so pressing two keys at once moves about 1.41 times
+        // faster.
+        Vector3 movesDirection = ((verticalInput * forwardDirection) + (horizontalInput * sideDirection));
+
+        // Sets horizontal velocity directly each frame but keeps the current vertical speed so
+        // gravity still works.
+        Rigidbody.velocity = (movesDirection * MoveSpeed) + new Vector3(0f, Rigidbody.velocity.y, 0f);
+
+        // GetKey is true every frame the key is held, so holding Space adds upward speed each
+        // frame; the added speed grows with mass.
+        if (Input.GetKey(KeyCode.Space))
+        {
+            t += 1;
+            Rigidbody.velocity += new Vector3(0f, Rigidbody.mass * 2f, 0f);
+            Debug.Log("I Jumped!!! Try: " + t);
+        }
+    }
+}
