@@ -65,9 +65,9 @@ public class FPSControl_transform : MonoBehaviour
         // gravity still works.
         Rigidbody.velocity = (movesDirection * MoveSpeed) + new Vector3(0f, Rigidbody.velocity.y, 0f);
 
-        // GetKey is true every frame the key is held, so holding Space adds upward speed each
-        // frame; the added speed grows with mass.
-        if (Input.GetKey(KeyCode.Space))
+        // GetKeyDown is true only on the frame Space goes down, so a press jumps once; the added
+        // speed grows with mass.
+        if (Input.GetKeyDown(KeyCode.Space))
         {
             t += 1;
             Rigidbody.velocity += new Vector3(0f, Rigidbody.mass * 2f, 0f);

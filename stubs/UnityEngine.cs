@@ -52,7 +52,6 @@ public static class Input
     public static HashSet<KeyCode> keys = new(), lastKeys = new();
 
     public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
-    public static bool GetKey(KeyCode key) => keys.Contains(key);
     public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !lastKeys.Contains(key);
 }
 

@@ -38,8 +38,9 @@ public class JobTests
     }
 
     [Fact]
-    public void APressOfSpaceJumpsAndLogs()
+    public void HoldingSpaceJumpsOnceAndLogs()
     {
+        scene.Frame("Space");
         Assert.Contains("velocity (0.00, 2.00, 0.00)", scene.Frame("Space"));
         Assert.Equal("I Jumped!!! Try: 1\n", log.ToString());
     }
