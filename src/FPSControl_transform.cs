@@ -57,9 +57,8 @@ public class FPSControl_transform : MonoBehaviour
         Vector3 forwardDirection = transform.forward;
         Vector3 sideDirection = transform.right;
 
-        // Diagonal input is not normalized, so pressing two keys at once moves about 1.41 times
-        // faster.
-        Vector3 movesDirection = ((verticalInput * forwardDirection) + (horizontalInput * sideDirection));
+        // The length is clamped to 1, so pressing two keys at once is no faster than one.
+        Vector3 movesDirection = Vector3.ClampMagnitude((verticalInput * forwardDirection) + (horizontalInput * sideDirection), 1f);
 
         // Sets horizontal velocity directly each frame but keeps the current vertical speed so
         // gravity still works.

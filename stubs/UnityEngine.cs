@@ -61,6 +61,10 @@ public struct Vector3
 
     public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
+    public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
+
+    public static Vector3 ClampMagnitude(Vector3 vector, float maxLength) =>
+        vector.magnitude > maxLength ? vector * (maxLength / vector.magnitude) : vector;
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
     public static Vector3 operator *(float d, Vector3 a) => a * d;

@@ -34,7 +34,7 @@ public class JobTests
     public void WalkingSetsTheVelocityAndKeepsTheVerticalSpeed()
     {
         scene.Frame("Space");
-        Assert.Contains("velocity (0.00, 2.00, 400.00)", scene.Frame("Vertical=1"));
+        Assert.Contains("velocity (282.84, 2.00, 282.84)", scene.Frame("Vertical=1, Horizontal=1"));
     }
 
     [Fact]
