@@ -1,7 +1,6 @@
 using System.Linq;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Events;
 
 public class UISettings : MonoBehaviour
 {
@@ -56,7 +55,7 @@ public class UISettings : MonoBehaviour
         dropdown.AddOptions(QualitySettings.names.ToList());
         dropdown.value = QualitySettings.GetQualityLevel();
 
-        dropdown.onValueChanged.AddListener(new UnityAction<int>(delegate { SetQuality(); }));
+        dropdown.onValueChanged.AddListener(delegate { SetQuality(); });
     }
 
     public void SetQuality()
