@@ -17,7 +17,7 @@ public class FPSControl_transform : MonoBehaviour
     private float xrot;
     private float yrot;
 
-    private int t;
+    private int jumpCount;
 
     void Start()
     {
@@ -68,9 +68,9 @@ public class FPSControl_transform : MonoBehaviour
         // speed grows with mass.
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            t += 1;
+            jumpCount += 1;
             Rigidbody.velocity += new Vector3(0f, Rigidbody.mass * 2f, 0f);
-            Debug.Log("I Jumped!!! Try: " + t);
+            Debug.Log("I Jumped!!! Try: " + jumpCount);
         }
     }
 }
